@@ -283,7 +283,7 @@ namespace FennoNex.Framework.Common
         public static string ToRMB(decimal money)
         {
             string[] c1 = new string[10] { "零", "壹", "贰", "叁", "肆", "伍", "陆", "柒", "捌", "玖" };
-            string[] c2 = new string[18] { "", "拾", "佰", "仟", "萬", "拾", "佰", "仟", "亿", "拾", "佰", "仟", "萬", "拾", "佰", "仟", "亿", "圆" };
+            string[] c2 = new string[18] { "", "圆", "拾", "佰", "仟", "萬", "拾", "佰", "仟", "亿", "拾", "佰", "仟", "萬", "拾", "佰", "仟", "亿" };
 
             int[] m = new int[25] { 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0 };
             string rtn = "";
