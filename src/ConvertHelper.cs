@@ -288,7 +288,7 @@ namespace FennoNex.Framework.Common
             int[] m = new int[25] { 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0 };
             string rtn = "";
             string s = "";
-            if (c2.GetUpperBound(0) - 1 < rtn.Length)
+            if (c2.GetUpperBound(0) < decimal.Truncate(Math.Abs(money)).ToString().Length)
             {
                 return "超出支持值范围！";
             }
@@ -306,7 +306,7 @@ namespace FennoNex.Framework.Common
                 int i = System.Convert.ToInt32(x);
                 if (i == 0)
                 {
-                    if (m[k] > 0 && iMark == 0 && rtn.Length > 1)
+                    if (m[k] > 0 && (iMark == 0 || k == 1 || k == 9) && rtn.Length > 1)
                     {
                         s += c2[k];
                         iMark++;
@@ -320,7 +320,7 @@ namespace FennoNex.Framework.Common
                     }
                     s += c1[i];
                     s += c2[k];
-                    iMark = 0;
+                    iMark = m[k];
                 }
                 iOld = i;
             }

@@ -167,14 +167,14 @@ namespace FennoNex.Framework.Common.ORMaping
             foreach (DbColumnMapping dcm in _DbColumnMappingList)
             {
                 getMothedName = dcm.PropertyInfo.GetGetMethod().Name;
-                setMothedName = dcm.PropertyInfo.GetSetMethod().Name;
+                setMothedName = dcm.PropertyInfo.GetSetMethod(true)?.Name;
 
                 if (!_GetMethodDictionary.ContainsKey(getMothedName))
                 {
                     _GetMethodDictionary.Add(getMothedName, dcm.ColumnName);
                 }
 
-                if (!_SetMethodDictionary.ContainsKey(setMothedName))
+                if (setMothedName != null && !_SetMethodDictionary.ContainsKey(setMothedName))
                 {
                     _SetMethodDictionary.Add(setMothedName, dcm.ColumnName);
                 }

@@ -16,28 +16,36 @@ namespace FennoNex.Framework.Common.ORMaping
         private static Dictionary<Type, DbTableMapping> _MappingCache;
 
         /// <summary>
+        /// 缓存锁
+        /// </summary>
+        private static readonly object _MappingCacheLock = new object();
+
+        /// <summary>
         /// 获取数据库实体映射的信息
         /// </summary>
         /// <param name="entityType"></param>
         /// <returns></returns>
         public static DbTableMapping GetMapping(Type entityType)
         {
-            if (_MappingCache == null)
+            lock (_MappingCacheLock)
             {
-                _MappingCache = new Dictionary<Type, DbTableMapping>();
-            }
+                if (_MappingCache == null)
+                {
+                    _MappingCache = new Dictionary<Type, DbTableMapping>();
+                }
 
-            //如果已经创建过
-            if (_MappingCache.ContainsKey(entityType))
-            {
+                //如果已经创建过
+                if (_MappingCache.ContainsKey(entityType))
+                {
 
-                return _MappingCache[entityType];
-            }
+                    return _MappingCache[entityType];
+                }
             
-            DbTableMapping dbTableMapping = CreateMapping(entityType);
-            _MappingCache.Add(entityType, dbTableMapping);
+                DbTableMapping dbTableMapping = CreateMapping(entityType);
+                _MappingCache.Add(entityType, dbTableMapping);
 
-            return dbTableMapping;
+                return dbTableMapping;
+            }
         }
 
         /// <summary>

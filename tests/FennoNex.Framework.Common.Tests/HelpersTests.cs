@@ -94,6 +94,8 @@ namespace FennoNex.Framework.Common.Tests
         [InlineData("5", "伍圆整")]
         [InlineData("123", "壹佰贰拾叁圆整")]
         [InlineData("10005", "壹萬零伍圆整")]
+        [InlineData("100000", "壹拾萬圆整")]
+        [InlineData("100000001", "壹亿零壹圆整")]
         [InlineData("1234.56", "壹仟贰佰叁拾肆圆伍角陆分")]
         [InlineData("-12.3", "【负】壹拾贰圆叁角")]
         [InlineData("0.5", "伍角")]

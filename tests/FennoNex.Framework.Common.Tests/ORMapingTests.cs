@@ -33,6 +33,28 @@ namespace FennoNex.Framework.Common.Tests
         }
     }
 
+    [DbTable("T_LOG", "P_LOG")]
+    public class LogEntity : BaseEntity
+    {
+        public LogEntity(int logId)
+        {
+            LogId = logId;
+        }
+
+        [DbColumn("LOG_ID")]
+        public int? LogId
+        {
+            get { return (int?)GetValue(); }
+            private set { SetValue(value); }
+        }
+
+        [DbColumn("LOG_TEXT")]
+        public string LogText
+        {
+            get { return (string)GetValue(); }
+        }
+    }
+
     public class ORMapingTests
     {
         [Fact]
@@ -78,6 +100,10 @@ namespace FennoNex.Framework.Common.Tests
             Assert.Equal("李四", entity.EntityData["USER_NAME"]);
             Assert.Equal(7, entity.UserId);
             Assert.Equal("李四", entity.UserName);
+
+            LogEntity log = new LogEntity(3);
+            Assert.Equal(3, log.LogId);
+            Assert.Null(log.LogText);
         }
 
         [Fact]
