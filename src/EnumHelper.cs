@@ -17,11 +17,11 @@ namespace FennoNex.Framework.Common
         public static string GetEnumDescription<T>(T val)
         {
             Type vt = typeof(T);
-            string vrName1 = Enum.GetName(vt, val);
-            if (string.IsNullOrEmpty(vrName1))
+            string name = Enum.GetName(vt, val);
+            if (string.IsNullOrEmpty(name))
                 return "";
 
-            FieldInfo fd = vt.GetField(vrName1);
+            FieldInfo fd = vt.GetField(name);
             object[] objs = fd.GetCustomAttributes(typeof(DescriptionAttribute), true);
 
             if (objs.Length > 0)
@@ -31,7 +31,7 @@ namespace FennoNex.Framework.Common
                     return descriptionAttribute.Description;
             }
 
-            return vrName1;
+            return name;
         }
 
         /// <summary>     

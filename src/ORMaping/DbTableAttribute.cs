@@ -44,11 +44,11 @@ namespace FennoNex.Framework.Common.ORMaping
         /// 构造函数
         /// </summary>
         /// <param name="tableName"></param>
-        /// <param name="sp1Name"></param>
-        public DbTableAttribute(string tableName, string sp1Name)
+        /// <param name="storedProcedureName"></param>
+        public DbTableAttribute(string tableName, string storedProcedureName)
         {
             _tableName = tableName;
-            _storedProcedureName = sp1Name;
+            _storedProcedureName = storedProcedureName;
         }
         #endregion
 

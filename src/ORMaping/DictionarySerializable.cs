@@ -45,8 +45,8 @@ namespace FennoNex.Framework.Common.ORMaping
             XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
 
             bool wasEmpty = reader.IsEmptyElement;
-            bool flag = reader.Read();
-            if (wasEmpty || (flag == false))
+            bool wasRead = reader.Read();
+            if (wasEmpty || (wasRead == false))
             {
                 return;
             }
