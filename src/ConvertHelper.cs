@@ -247,7 +247,7 @@ namespace FennoNex.Framework.Common
         {
             int result = (int)week;
 
-            if (result == 0)
+            if (week == DayOfWeek.Sunday)
             {
                 result = 7;
             }
@@ -265,7 +265,7 @@ namespace FennoNex.Framework.Common
             {
                 result = (int)time.Value.DayOfWeek;
 
-                if (result == 0)
+                if (time.Value.DayOfWeek == DayOfWeek.Sunday)
                 {
                     result = 7;
                 }

@@ -21,8 +21,6 @@ namespace FennoNex.Framework.Common.ORMaping
         {
             EntityData = new DictionarySerializable<string, object>();
 
-            Type curType = this.GetType();
-
             var dbTableMapping = this.GetDbTableMapping();
 
             if (dbTableMapping != null && dbTableMapping.DbColumnMappingList != null)
